@@ -29,6 +29,7 @@ public class LevelSelectionHandler: MonoBehaviour {
 		CarSelectionPage.SetActive (false);
 		levelsContent.SetActive (false);
 		LevelLockCheck ();
+		SetLevelPositions ();
 		TotalCoinsText.GetComponent<Text> ().text = PlayerPrefs.GetInt (GameEnums.TotalCoins).ToString();
 		// Compares with a fixed 10, not TotalLevelNo.
 		if (PlayerPrefs.GetInt (GameEnums.LevelsUnlocked) == 10) {

@@ -52,9 +52,9 @@ public class PushNotificator : MonoBehaviour {
 	if(additionalData.ContainsKey("coins")){
 		string str_coin = additionalData["coins"].ToString();
 		int coinFrmPush = int.Parse(str_coin);
-		int currCoin = PlayerPrefs.GetInt(GlobalVariables.sTotalCoinsAvaliable);
+		int currCoin = PlayerPrefs.GetInt(GameEnums.TotalCoins);
 		         currCoin = currCoin + coinFrmPush;
-		PlayerPrefs.SetInt(GlobalVariables.sTotalCoinsAvaliable, currCoin);
+		PlayerPrefs.SetInt(GameEnums.TotalCoins, currCoin);
 		gameConfigs.mee.jarToast(additionalData["coins"].ToString() + " Coins added successfully..");
 	}
 
@@ -62,14 +62,14 @@ public class PushNotificator : MonoBehaviour {
 	if(additionalData.ContainsKey("train")){
 		string trainNo = additionalData["train"].ToString();
 		int trainNum = int.Parse(trainNo);
-		string trainsU = PlayerPrefs.GetString(GlobalVariables.sTrainsUnlockedString, "1000000000");
+		string trainsU = PlayerPrefs.GetString(GameEnums.vehicleBought, "1000000000");
 
 		string tempTrainsU = trainsU.Remove(trainNum, 1);
 		string trainSUnlockedStringNew  = tempTrainsU.Insert(trainNum, "1");
-		PlayerPrefs.SetString(GlobalVariables.sTrainsUnlockedString, trainSUnlockedStringNew);
+		PlayerPrefs.SetString(GameEnums.vehicleBought, trainSUnlockedStringNew);
 		
 		// check
-		string tta = PlayerPrefs.GetString(GlobalVariables.sTrainsUnlockedString);
+		string tta = PlayerPrefs.GetString(GameEnums.vehicleBought);
 		Debug.Log("trains push data " + tta);
 	}
 
