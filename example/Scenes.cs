@@ -5,6 +5,10 @@ using UnityEngine.UI;
 
 public static class Scenes
 {
+	/// <summary>The GameManager's isTesting box in the inspector: the play area then spawns the
+	/// first theme, level, truck and cargo.</summary>
+	public static bool isTesting;
+
 	/// <summary>Registers the four scenes in build order.</summary>
 	public static void Register()
 	{
@@ -92,8 +96,112 @@ public static class Scenes
 		l.StorePage.SetActive(false);
 	}
 
+	static GameObject Trigger(string name, GameObject parent, string tag, float z)
+	{
+		var g = Obj(name, parent, tag);
+		g.transform.localPosition = new Vector3(0, 0, z);
+		g.AddComponent<Collider>();
+		return g;
+	}
+
+	/// <summary>A level: start, cargo spot, intro cameras, ground, checkpoints and finish. The first
+	/// checkpoint stands at the start; each other has a trigger in a holder of its own.</summary>
+	static GameObject Level(int n, GameObject parent)
+	{
+		var level = Obj("Level" + n, parent);
+		Obj("StartPos", level, "StartPos");
+		Trigger("GoodsSpawnPoint", level, "GoodsSpawnPoint", -2).transform.localPosition = new Vector3(0, 3, -2);
+		Obj("StartCamera", level, "StartCamera");
+		Obj("SecondCamera", level, "SecondCamera");
+		Trigger("Ground", level, "Ground", 0).transform.localPosition = new Vector3(0, -5, 0);
+		var manager = Obj("CheckPoints", level).AddComponent<CheckPointManager>();
+		manager.checkPoints = new GameObject[3];
+		manager.checkPoints[0] = Obj("CheckPoint0", manager.gameObject);
+		for (int i = 1; i < 3; i++) manager.checkPoints[i] = Trigger("Checkpoint", Obj("CheckPoint" + i, manager.gameObject), "Checkpoint", 100 * i);
+		Trigger("Finish", level, "Finish", 300);
+		return level;
+	}
+
+	static GameObject Truck(int n, GameObject parent)
+	{
+		var truck = Obj("Truck" + n, parent);
+		truck.AddComponent<Rigidbody>();
+		truck.AddComponent<RCC_CarControllerV3>();
+		truck.AddComponent<TruckCpTrigger>();
+		truck.AddComponent<TruckLfTrigger>();
+		truck.AddComponent<RCC_CameraConfig>();
+		Obj("CarTexture", truck, "CarTexture").AddComponent<MeshRenderer>().bounds = new Bounds(new Vector3(0, 1.5f, 0), new Vector3(2.5f, 3, 8));
+		Obj("DriverCam", truck, "DriverCam");
+		Obj("PlayerFollow", truck, "PlayerFollow");
+		return truck;
+	}
+
+	static Texture[] Paints(int truck)
+	{
+		var all = new Texture[3];
+		for (int i = 0; i < 3; i++) all[i] = new Texture { name = "Truck" + truck + "Paint" + (i + 1) };
+		return all;
+	}
+
+	static GameObject Popup(string name)
+	{
+		var g = Obj(name);
+		g.SetActive(false);
+		return g;
+	}
+
 	static void Playarea()
 	{
 		Common();
+		var prefabs = Popup("Prefabs");
+		var gm = Obj("GameManager").AddComponent<GameManager>();
+		gm.isTesting = isTesting;
+		gm.ThemeNumber = gm.LevelNum = gm.CarNum = gm.GoodsNum = 1;
+		gm.Themes = Many(3, "Theme", prefabs);
+		gm.Levels = new GameObject[10];
+		gm.GoodsObj = new GameObject[10];
+		gm.LevelTime = new float[10];
+		for (int i = 0; i < 10; i++) {
+			gm.Levels[i] = Level(i + 1, prefabs);
+			gm.GoodsObj[i] = Obj("Cargo" + (i + 1), prefabs, "Goods");
+			gm.GoodsObj[i].AddComponent<Rigidbody>();
+			gm.LevelTime[i] = 120;
+		}
+		gm.playerCars = new GameObject[5];
+		for (int i = 0; i < 5; i++) gm.playerCars[i] = Truck(i + 1, prefabs);
+		gm.Car1Texture = Paints(1);
+		gm.Car2Texture = Paints(2);
+		gm.Car3Texture = Paints(3);
+		gm.Car4Texture = Paints(4);
+		gm.Car5Texture = Paints(5);
+		gm.ScoreArray = new[] { 500, 700, 900 };
+
+		gm.WatchVideoPopup = Popup("WatchVideoPopup");
+		gm.lfReasonText = Label("lfReasonText", gm.WatchVideoPopup).GetComponent<Text>();
+		gm.WatchVideoBtn = Obj("WatchVideoBtn", gm.WatchVideoPopup);
+		gm.UnlockResumesAlwaysBTn = Obj("UnlockResumesBtn", gm.WatchVideoPopup);
+		gm.ContinueBtn = Obj("ContinueBtn", gm.WatchVideoPopup);
+		gm.ContinueBtn.SetActive(false);
+		gm.LevelCompletePopup = Popup("LevelCompletePopup");
+		gm.LevelsScoreText = Label("LevelsScoreText", gm.LevelCompletePopup);
+		gm.LevelRewardText = Label("LevelRewardText", gm.LevelCompletePopup);
+		gm.TotalCoinsText = Label("TotalCoinsText", gm.LevelCompletePopup);
+		gm.LC_TotalScoreText = Label("LC_TotalScoreText", gm.LevelCompletePopup);
+		gm.LC_LevelRewardsText = Label("LC_LevelRewardsText", gm.LevelCompletePopup);
+		gm.LC_CoinsText = Label("LC_CoinsText", gm.LevelCompletePopup);
+		gm.LC_UnlockAllLevels = Obj("LC_UnlockAllLevelsBtn", gm.LevelCompletePopup);
+		gm.LevelFailPopup = Popup("LevelFailPopup");
+		gm.LF_TotalScoreText = Label("LF_TotalScoreText", gm.LevelFailPopup);
+		gm.LF_UnlockAllevels = Obj("LF_UnlockAllLevelsBtn", gm.LevelFailPopup);
+		gm.PausePopup = Popup("PausePopup");
+		gm.Pause_TotalScoreText = Label("Pause_TotalScoreText", gm.PausePopup);
+		gm.TimerText = Label("TimerText", null);
+
+		gm.RccCamera = Popup("RCCCamera");
+		gm.RccCamera.AddComponent<RCC_Camera>();
+		gm.TutorialObj = Popup("Tutorial");
+		gm.TutorialObj.AddComponent<TutorialScript>();
+		gm.Cockpit = Popup("Cockpit");
+		Obj("LevelFail").AddComponent<LevelFailScript>();
 	}
 }

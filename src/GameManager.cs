@@ -128,6 +128,7 @@ public class GameManager : MonoBehaviour
             GameObject LevelsToSpawn = Instantiate(Levels[LevelNum - 1] , Vector3.zero, Quaternion.identity);
             CarSpawnPoint = GameObject.FindGameObjectWithTag("StartPos");
             StartCamera = GameObject.FindGameObjectWithTag("StartCamera");
+            SecondCamera = GameObject.FindGameObjectWithTag("SecondCamera");
             if (fromCheckPoint == false)
             {
                 GameObject playercarInstance = (GameObject)Instantiate(playerCars[CarNum - 1].gameObject, CarSpawnPoint.transform.position, CarSpawnPoint.transform.rotation);
@@ -136,6 +137,7 @@ public class GameManager : MonoBehaviour
             else
             {
                 GameObject playercarInstance = (GameObject)Instantiate(playerCars[CarNum - 1].gameObject, FindObjectOfType<CheckPointManager>().checkPoints[checkPointCount].transform.position, FindObjectOfType<CheckPointManager>().checkPoints[checkPointCount].transform.rotation);
+                playercarInstance.gameObject.name = "PlayerCar";
             }
 
             GoodsSpawnPoint = GameObject.FindGameObjectWithTag("GoodsSpawnPoint");
@@ -157,6 +159,8 @@ public class GameManager : MonoBehaviour
             // Car spawn needs CarSpawnPoint, and in the checkpoint case it also needs the level's
             // CheckPointManager, so it follows SpawnLevels.
             SpawnPlayerCar();
+            ApplyTextureForPlayerCar();
+            SpawnGoods();
 
             GoodsSpawnPoint = GameObject.FindGameObjectWithTag("GoodsSpawnPoint");
             StartCamera = GameObject.FindGameObjectWithTag("StartCamera");
@@ -305,6 +309,7 @@ public class GameManager : MonoBehaviour
 
 			// Checkpoint respawn skips the intro cameras and starts the timer straight away.
 			GameObject playercarInstance = (GameObject)Instantiate (playerCars [CarSelectionHandler.carIndex].gameObject, FindObjectOfType<CheckPointManager> ().checkPoints [checkPointCount].transform.position, FindObjectOfType<CheckPointManager> ().checkPoints [checkPointCount].transform.rotation);
+			playercarInstance.gameObject.name = "PlayerCar";
 			StartCamera = GameObject.FindGameObjectWithTag ("StartCamera");
 			StartCamera.gameObject.SetActive (false);
 			SecondCamera = GameObject.FindGameObjectWithTag ("SecondCamera");
@@ -596,6 +601,7 @@ public class GameManager : MonoBehaviour
 		if (BtnName == "GetDoubleCoinsBtn")
 			
 		{
+			GetDoubleCoins ();
 		}
 		if (BtnName == "ShareBtn") {
 			FBMainMenu.Instance.ShareLevelCompleteNormal();
@@ -668,10 +674,9 @@ public class GameManager : MonoBehaviour
 
 		LevelTime [LevelSelectionHandler.LevelToLoad - 1] -=UnityEngine.Time.deltaTime;
 
-		// Example: 95.4 s shows as "01:35"; the seconds are rounded by the format, so 59.6 s shows
-		// as "00:60".
+		// Example: 95.4 s shows as "01:35"; the seconds are floored too, so 59.6 s shows as "00:59".
 		float minutes = Mathf.Floor(LevelTime [LevelSelectionHandler.LevelToLoad - 1] / 60);
-		float seconds = LevelTime [LevelSelectionHandler.LevelToLoad - 1] % 60;
+		float seconds = Mathf.Floor(LevelTime [LevelSelectionHandler.LevelToLoad - 1] % 60);
 
 		string curTime = minutes.ToString("00") + ":" + seconds.ToString("00");
 

@@ -28,6 +28,7 @@ public abstract class GameTest
 		MenuPageHandler.checkAuth = false;
 		LevelSelectionHandler.LevelToLoad = 1;
 		CarSelectionHandler.carIndex = 0;
+		Scenes.isTesting = false;
 		GameManager.fromCheckPoint = false;
 		GameManager.checkPointCount = 0;
 		GameManager.adType = 0;
@@ -46,6 +47,19 @@ public abstract class GameTest
 		Load("MenuScene");
 		Load(scene);
 	}
+
+	/// <summary>Into the play area and past its intro cameras, with the timer running.</summary>
+	protected static GameManager Drive(int level = 1)
+	{
+		LevelSelectionHandler.LevelToLoad = level;
+		Load("Playarea", 3.1f);
+		return GameManager.mee;
+	}
+
+	/// <summary>The truck enters the trigger.</summary>
+	protected static void Hit(GameObject trigger) => GameObject.Find("PlayerCar").SendMessage("OnTriggerEnter", trigger.GetComponent<Collider>());
+
+	protected static GameObject CheckPoint(int i) => UnityEngine.Object.FindObjectOfType<CheckPointManager>().checkPoints[i];
 
 	protected static string Text(GameObject g) => g.GetComponent<Text>().text;
 	protected static AudioSource CameraSound => GameObject.FindGameObjectWithTag("MainCamera").GetComponent<AudioSource>();
