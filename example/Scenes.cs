@@ -57,12 +57,15 @@ public static class Scenes
 		m.SoundONBtn = Obj("SoundOnBtn", m.SettingsPage);
 		m.SoundOFFBtn = Obj("SoundOFFBtn", m.SettingsPage);
 		m.UnlockAllLevelsBtn = Obj("UnlockAllLevelsBtn", m.MenuPage);
+		m.UnlockAllLevelsBtn.AddComponent<PingPongEffect>();
+		Obj("PushNotificator").AddComponent<PushNotificator>();
 		m.TotalCoinsText = Label("TotalCoinsText", m.MenuPage);
 	}
 
 	static void LevelsSelection()
 	{
 		Common();
+		Obj("InAppPurchaseManager").AddComponent<InAppPurchaseManager>();
 		var l = Obj("LevelSelectionHandler").AddComponent<LevelSelectionHandler>();
 		l.LevelSelectionPage = Obj("LevelSelectionPage");
 		l.CarSelectionPage = Obj("CarSelectionPage");
@@ -130,10 +133,57 @@ public static class Scenes
 		truck.AddComponent<TruckCpTrigger>();
 		truck.AddComponent<TruckLfTrigger>();
 		truck.AddComponent<RCC_CameraConfig>();
-		Obj("CarTexture", truck, "CarTexture").AddComponent<MeshRenderer>().bounds = new Bounds(new Vector3(0, 1.5f, 0), new Vector3(2.5f, 3, 8));
-		Obj("DriverCam", truck, "DriverCam");
+		Painted("CarTexture", truck, "CarTexture").GetComponent<MeshRenderer>().bounds = new Bounds(new Vector3(0, 1.5f, 0), new Vector3(2.5f, 3, 8));
+		truck.AddComponent<FirstPersonCamera>().MParent = Obj("DriverCam", truck, "DriverCam");
 		Obj("PlayerFollow", truck, "PlayerFollow");
 		return truck;
+	}
+
+	static GameObject Painted(string name, GameObject parent, string tag = null)
+	{
+		var g = Obj(name, parent, tag);
+		g.AddComponent<MeshRenderer>();
+		return g;
+	}
+
+	static Material Paint(string name) => new Material { name = name };
+
+	/// <summary>A theme: terrain, road, hills and trees that ChangeTexture paints for summer, or for
+	/// winter in the second theme; and an animal roaming by a dinosaur.</summary>
+	static GameObject Theme(int n, GameObject parent)
+	{
+		var theme = Obj("Theme" + n, parent);
+		var paint = theme.AddComponent<ChangeTexture>();
+		paint.ThemeCount = n == 2 ? 1 : 0;
+		paint.GroundObj = Painted("Terrain", theme);
+		paint.RoadObj = Painted("Road", theme);
+		paint.RoadObj.GetComponent<MeshRenderer>().materials = new[] { Paint("Road"), Paint("Wall") };
+		Painted("Hill", theme, "Hills");
+		Painted("Tree", theme, "Trees");
+		paint.Ground_Summer = Paint("Ground_Summer");
+		paint.Cliff_Summer = Paint("Cliff_Summer");
+		paint.Road_Summer = Paint("Road_Summer");
+		paint.Wall_Summer = Paint("Wall_Summer");
+		paint.Trees_04_Summer = Paint("Trees_04_Summer");
+		paint.Ground_Winter = Paint("Ground_Winter");
+		paint.Cliff_Winter = Paint("Cliff_Winter");
+		paint.Road_Winter = Paint("Road_Winter");
+		paint.Wall_Winter = Paint("Wall_Winter");
+		paint.Trees_04_Winter = Paint("Trees_04_Winter");
+		paint.Snow_Skybox = Paint("Snow_Skybox");
+
+		var dino = Obj("Dino", theme, "Dino");
+		dino.transform.localPosition = new Vector3(20, 0, 40);
+		Trigger("DinoBody", dino, "Dinos", 0);
+		var deer = Obj("Deer", theme);
+		deer.transform.localPosition = new Vector3(20, 0, 20);
+		deer.AddComponent<Animation>();
+		deer.AddComponent<AudioSource>();
+		var roam = deer.AddComponent<RoamAnim1>();
+		roam.Animal1 = deer;
+		roam.DistanceToFind = 30;
+		roam.Animal1Speed = 1;
+		return theme;
 	}
 
 	static Texture[] Paints(int truck)
@@ -157,7 +207,8 @@ public static class Scenes
 		var gm = Obj("GameManager").AddComponent<GameManager>();
 		gm.isTesting = isTesting;
 		gm.ThemeNumber = gm.LevelNum = gm.CarNum = gm.GoodsNum = 1;
-		gm.Themes = Many(3, "Theme", prefabs);
+		gm.Themes = new GameObject[3];
+		for (int i = 0; i < 3; i++) gm.Themes[i] = Theme(i + 1, prefabs);
 		gm.Levels = new GameObject[10];
 		gm.GoodsObj = new GameObject[10];
 		gm.LevelTime = new float[10];

@@ -29,6 +29,10 @@ public abstract class GameTest
 		LevelSelectionHandler.LevelToLoad = 1;
 		CarSelectionHandler.carIndex = 0;
 		Scenes.isTesting = false;
+		foreach (var listener in typeof(GoogleIABManager).GetFields()) listener.SetValue(null, null);
+		InAppPurchaseManager.storeProducts = null;
+		GameConfigs2015.TesterEventIm = null;
+		OneSignal.tags.Clear();
 		GameManager.fromCheckPoint = false;
 		GameManager.checkPointCount = 0;
 		GameManager.adType = 0;
