@@ -15,8 +15,6 @@ namespace UnityEngine
 		/// <summary>False for null and for a destroyed object, as in Unity.</summary>
 		public static implicit operator bool(Object o) => (object)o != null && !o.destroyed;
 
-		public static GameObject Instantiate(GameObject original) => Instantiate(original, original.transform.position, original.transform.rotation);
-
 		/// <summary>Copies the object with its children and components; references inside the copied
 		/// hierarchy are pointed at the copies, and the copy's behaviours are awoken.</summary>
 		public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)

@@ -115,6 +115,6 @@ namespace UnityEngine
 		static readonly System.Random source = new System.Random();
 
 		/// <summary>The maximum is excluded.</summary>
-		public static int Range(int min, int max) => max <= min ? min : source.Next(min, max);
+		public static int Range(int min, int max) => source.Next(min, max);
 	}
 }
