@@ -113,10 +113,10 @@ public static class Scenes
 	{
 		var level = Obj("Level" + n, parent);
 		Obj("StartPos", level, "StartPos");
-		Trigger("GoodsSpawnPoint", level, "GoodsSpawnPoint", -2).transform.localPosition = new Vector3(0, 3, -2);
+		Obj("GoodsSpawnPoint", level, "GoodsSpawnPoint").transform.localPosition = new Vector3(0, 3, -2);
 		Obj("StartCamera", level, "StartCamera");
 		Obj("SecondCamera", level, "SecondCamera");
-		Trigger("Ground", level, "Ground", 0).transform.localPosition = new Vector3(0, -5, 0);
+		Trigger("Ground", level, "Ground", 0);
 		var manager = Obj("CheckPoints", level).AddComponent<CheckPointManager>();
 		manager.checkPoints = new GameObject[3];
 		manager.checkPoints[0] = Obj("CheckPoint0", manager.gameObject);
