@@ -68,9 +68,8 @@ namespace UnityEngine
 				return;
 			}
 			var g = (GameObject)o;
-			g.transform.Attach(null);
-			Host.roots.Remove(g);
 			Host.Kill(g);
+			g.transform.Attach(null);
 		}
 
 		/// <summary>The first one on an object active in the hierarchy.</summary>
@@ -330,9 +329,7 @@ namespace UnityEngine
 		internal static IEnumerable<GameObject> Walk(GameObject g) => new[] { g }.Concat(g.transform.children.ToList().SelectMany(t => Walk(t.gameObject)));
 
 		/// <summary>The loaded scene's objects that are active in the hierarchy.</summary>
-		internal static IEnumerable<GameObject> All() => roots.ToList().SelectMany(Active);
-
-		static IEnumerable<GameObject> Active(GameObject g) => g.activeSelf ? new[] { g }.Concat(g.transform.children.ToList().SelectMany(t => Active(t.gameObject))) : Enumerable.Empty<GameObject>();
+		internal static IEnumerable<GameObject> All() => roots.ToList().SelectMany(Walk).Where(g => g.activeInHierarchy);
 
 		internal static void Wake(GameObject g)
 		{
