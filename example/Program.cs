@@ -1,5 +1,5 @@
-// The start: plays the engine's part. It opens the menu, presses Play, picks level 1 and presses
-// Play on the truck page, drives level 1 through a checkpoint to the finish, and presses Next;
+// The start: plays the engine's part. It opens the menu, presses Play, picks level 1 and truck 1,
+// presses Play on the truck page, drives level 1 through a checkpoint to the finish, and presses Next;
 // the game's own log is the output.
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -12,6 +12,7 @@ MenuPageHandler.mee.OnButtonClicked("PlayBtn");
 Host.Run(0.1f);
 Debug.Log("Scene: " + Application.loadedLevelName);
 LevelSelectionHandler.mee.LevelIconClicked(1);
+CarSelectionHandler._instance.CarIconClicked(1);
 CarSelectionHandler._instance.OnButtonClick("PlayBtn");
 Host.Run(0.1f);
 Debug.Log("Scene: " + Application.loadedLevelName);

@@ -31,6 +31,15 @@ public class CarSelectionHandler : MonoBehaviour {
 			LockIcons [i].SetActive (bought [i] == '0');
 		}
 	}
+	/// <summary>
+	/// Picks the truck to drive, 1-based like LevelIconClicked; a truck not bought is not picked.
+	/// </summary>
+	public void CarIconClicked(int CarNo)
+	{
+		if (PlayerPrefs.GetString (GameEnums.vehicleBought) [CarNo - 1] != '0') {
+			carIndex = CarNo - 1;
+		}
+	}
 	public void OnButtonClick(string BtnName)
 	{
 		if (BtnName == "PlayBtn") {

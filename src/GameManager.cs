@@ -405,6 +405,7 @@ public class GameManager : MonoBehaviour
 	public void LoadLevelComplete()
 	{
 		LevelCompletePopup.SetActive (true);
+		StartTimer = false;
 		fromCheckPoint = false;
 		checkPointCount = 0;
 		// 10 unlocked levels is treated as all unlocked, so the unlock-all offer is hidden.
@@ -564,7 +565,9 @@ public class GameManager : MonoBehaviour
 			fromCheckPoint = false;
 			checkPointCount = 0;
 			// Time resumes behind the fail popup, so that the delayed ad call below can still run.
-			StartTime ();
+			// The level clock stays stopped.
+			Time.timeScale = 1;
+			StartTimer = false;
 
 			if (PlayerPrefs.GetInt (GameEnums.LevelsUnlocked) == 10) {
 				LF_UnlockAllevels.SetActive (false);

@@ -45,6 +45,19 @@ public class InAppPurchaseManager : MonoBehaviour
 		Invoke("initQueryInventory",5f);
 	}
 
+	void OnDestroy()
+	{
+		// Stop listening, so the next visit's manager is the only one that handles the events
+		GoogleIABManager.billingSupportedEvent -= billingSupportedEvent;
+		GoogleIABManager.billingNotSupportedEvent -= billingNotSupportedEvent;
+		GoogleIABManager.purchaseSucceededEvent -= purchaseSucceededEvent;
+		GoogleIABManager.purchaseFailedEvent -= purchaseFailedEvent;
+		GoogleIABManager.queryInventorySucceededEvent -= queryInventorySucceededEvent;
+		GoogleIABManager.queryInventoryFailedEvent -= queryInventoryFailedEvent;
+		GoogleIABManager.consumePurchaseSucceededEvent -= consumePurchaseSucceededEvent;
+		GoogleIABManager.consumePurchaseFailedEvent -= consumePurchaseFailedEvent;
+	}
+
   void initQueryInventory()
   {
     GoogleIAB.queryInventory( allSkus );

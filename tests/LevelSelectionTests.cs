@@ -66,7 +66,7 @@ public class LevelSelectionTests : GameTest
 	}
 
 	[Fact]
-	public void TruckPageShowsLocksOpensTheStoreAndPlays()
+	public void TruckPageShowsLocksPicksABoughtTruckOpensTheStoreAndPlaysIt()
 	{
 		PlayerPrefs.SetInt(GameEnums.TotalCoins, 70);
 		PlayerPrefs.SetString(GameEnums.vehicleBought, "10100");
@@ -74,6 +74,9 @@ public class LevelSelectionTests : GameTest
 		var trucks = CarSelectionHandler._instance;
 		Assert.Equal("70", Text(trucks.coinsText));
 		for (int i = 0; i < 5; i++) Assert.Equal(i != 0 && i != 2, trucks.LockIcons[i].activeSelf);
+		trucks.CarIconClicked(3);
+		trucks.CarIconClicked(2);
+		Assert.Equal(2, CarSelectionHandler.carIndex);
 
 		LevelSelectionHandler.mee.LevelIconClicked(1);
 		trucks.OnButtonClick("StoreBtn");
@@ -87,6 +90,7 @@ public class LevelSelectionTests : GameTest
 		trucks.OnButtonClick("PlayBtn");
 		Host.Run(0.1f);
 		Assert.Equal("Playarea", Application.loadedLevelName);
+		Assert.Equal("Truck3Paint1", GameObject.FindGameObjectWithTag("CarTexture").GetComponent<MeshRenderer>().material.mainTexture.name);
 	}
 
 	/// <summary>Opens the store from the level page with that much owned.</summary>

@@ -54,7 +54,7 @@ public class PlayareaTests : GameTest
 	}
 
 	[Fact]
-	public void TimerFloorsSecondsAndAtZeroOffersTheVideoThenContinueGivesThirtySeconds()
+	public void TimerFloorsSecondsAndAtZeroOffersTheVideoThenContinueGivesThirtySecondsAndCloseFails()
 	{
 		var gm = Drive();
 		gm.LevelTime[0] = 59.62f;
@@ -74,6 +74,16 @@ public class PlayareaTests : GameTest
 		Assert.Equal(30, gm.LevelTime[0]);
 		Assert.False(gm.WatchVideoPopup.activeSelf);
 		Assert.False(GameObject.Find("PlayerCar").GetComponent<Rigidbody>().isKinematic);
+
+		gm.LevelTime[0] = 0.01f;
+		Host.Step();
+		gm.ButtonClickEvents("CloseBtn");
+		Host.Step();
+		Assert.True(gm.LevelFailPopup.activeSelf);
+		Assert.False(gm.WatchVideoPopup.activeSelf);
+		Assert.Equal(1, Time.timeScale);
+		Host.Run(1);
+		Assert.Contains("Ad action LEVELFAIL 3", log.ToString());
 	}
 
 	[Fact]
@@ -92,6 +102,9 @@ public class PlayareaTests : GameTest
 		Assert.Equal(2, PlayerPrefs.GetInt(GameEnums.LevelsUnlocked));
 		Assert.Equal(coins, PlayGameServices.scores[GSConfig.LeaderBoardID]);
 		Assert.True(gm.LC_UnlockAllLevels.activeSelf);
+		gm.LevelTime[0] = 0.01f;
+		Host.Step();
+		Assert.False(gm.WatchVideoPopup.activeSelf);
 		gm.LoadLevelComplete();
 		Assert.Equal(coins, PlayerPrefs.GetInt(GameEnums.TotalCoins));
 		Assert.Equal(2, PlayerPrefs.GetInt(GameEnums.LevelsUnlocked));

@@ -25,8 +25,9 @@ public class PurchaseAndPushTests : GameTest
 	}
 
 	[Fact]
-	public void EachPurchaseAndConsumeResultGrantsItsSku()
+	public void EachPurchaseAndConsumeResultGrantsItsSkuOnceAfterTwoVisits()
 	{
+		FromMenu("LevelsSelection");
 		FromMenu("LevelsSelection");
 		int[] cash = { 25000, 50000, 100000, 150000, 300000 };
 		foreach (var result in new[] { GoogleIABManager.purchaseSucceededEvent, GoogleIABManager.consumePurchaseSucceededEvent }) {

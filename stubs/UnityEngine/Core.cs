@@ -318,9 +318,11 @@ namespace UnityEngine
 			invokes.Clear();
 		}
 
+		/// <summary>Each awoken behaviour's OnDestroy runs, then the object and its children are gone.</summary>
 		internal static void Kill(GameObject g)
 		{
 			foreach (var x in Walk(g)) {
+				foreach (var b in x.components.OfType<MonoBehaviour>().Where(b => b && b.awoken).ToList()) b.Call("OnDestroy");
 				x.destroyed = true;
 				x.components.ForEach(c => c.destroyed = true);
 			}
