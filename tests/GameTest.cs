@@ -29,7 +29,6 @@ public abstract class GameTest
 		LevelSelectionHandler.LevelToLoad = 1;
 		CarSelectionHandler.carIndex = 0;
 		Scenes.isTesting = false;
-		foreach (var listener in typeof(GoogleIABManager).GetFields()) listener.SetValue(null, null);
 		InAppPurchaseManager.storeProducts = null;
 		GameConfigs2015.TesterEventIm = null;
 		OneSignal.tags.Clear();
@@ -66,5 +65,6 @@ public abstract class GameTest
 	protected static GameObject CheckPoint(int i) => UnityEngine.Object.FindObjectOfType<CheckPointManager>().checkPoints[i];
 
 	protected static string Text(GameObject g) => g.GetComponent<Text>().text;
+	protected static Texture TruckPaint => GameObject.FindGameObjectWithTag("CarTexture").GetComponent<MeshRenderer>().material.mainTexture;
 	protected static AudioSource CameraSound => GameObject.FindGameObjectWithTag("MainCamera").GetComponent<AudioSource>();
 }

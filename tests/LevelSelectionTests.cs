@@ -90,7 +90,7 @@ public class LevelSelectionTests : GameTest
 		trucks.OnButtonClick("PlayBtn");
 		Host.Run(0.1f);
 		Assert.Equal("Playarea", Application.loadedLevelName);
-		Assert.Equal("Truck3Paint1", GameObject.FindGameObjectWithTag("CarTexture").GetComponent<MeshRenderer>().material.mainTexture.name);
+		Assert.Equal("Truck3Paint1", TruckPaint.name);
 	}
 
 	/// <summary>Opens the store from the level page with that much owned.</summary>

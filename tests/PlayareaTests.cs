@@ -18,7 +18,7 @@ public class PlayareaTests : GameTest
 		Assert.NotNull(GameObject.Find("Theme2(Clone)"));
 		Assert.NotNull(GameObject.Find("Level2(Clone)"));
 		Assert.Equal(Vector3.zero, TruckAt);
-		Assert.Same(gm.Car2Texture[2], GameObject.FindGameObjectWithTag("CarTexture").GetComponent<MeshRenderer>().material.mainTexture);
+		Assert.Same(gm.Car2Texture[2], TruckPaint);
 		Assert.Equal(new Vector3(0, 3, -2), GameObject.Find("Goods").transform.position);
 		Assert.True(gm.TutorialObj.activeSelf);
 		Assert.Equal(1, PlayerPrefs.GetInt(GameEnums.Tutorial));
