@@ -420,8 +420,8 @@ public class GameManager : MonoBehaviour
 			AssignScore ();
 		}
 		// Unlocks the next level only when the finished level is the highest one unlocked;
-		// replaying an earlier level unlocks nothing.
-		if (LevelSelectionHandler.LevelToLoad >= PlayerPrefs.GetInt (GameEnums.LevelsUnlocked)) {
+		// replaying an earlier level, or finishing the last (10), unlocks nothing.
+		if (LevelSelectionHandler.LevelToLoad >= PlayerPrefs.GetInt (GameEnums.LevelsUnlocked) && LevelSelectionHandler.LevelToLoad < 10) {
 			PlayerPrefs.SetInt (GameEnums.LevelsUnlocked, PlayerPrefs.GetInt (GameEnums.LevelsUnlocked) + 1);
 		}
 		Debug.Log ("Levels Unlocked in level complete is::"+PlayerPrefs.GetInt (GameEnums.LevelsUnlocked));
@@ -686,10 +686,11 @@ public class GameManager : MonoBehaviour
 
 
 		TimerText.GetComponent<Text> ().text = curTime.ToString();
-		// Once at 0 this runs every frame until StartTimer is cleared, reopening the popup and
-		// freezing the car each time.
+		// At 0 the clock stops, so the popup opens and the car is frozen once; Continue starts it
+		// again.
 		if (LevelTime [LevelSelectionHandler.LevelToLoad - 1] <= 0) {
 			timerEnd = true;
+			StartTimer = false;
 			mee.WatchVideoPopup.SetActive (true);
 			print ("time up");
 			lfReasonText.text = "Time Up...";

@@ -27,6 +27,10 @@ public class PushNotificator : MonoBehaviour {
 
   }
 
+  void OnDestroy () {
+    GameConfigs2015.TesterEventIm -= new GameConfigs2015.TesterIam(imtester);
+  }
+
   void imtester(bool iam)
   {
     if(iam)
@@ -113,7 +117,7 @@ public class PushNotificator : MonoBehaviour {
       wklyNotificationID = PlayerPrefs.GetInt("wklyNotificationID");
     }
 
-    PlayerPrefs.GetInt("wklyNotificationID", wklyNotificationID);
+    PlayerPrefs.SetInt("wklyNotificationID", ++wklyNotificationID);
   }
 
 

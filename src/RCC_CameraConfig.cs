@@ -23,7 +23,8 @@ public class RCC_CameraConfig : MonoBehaviour {
             // Ensure we don't have any extra rotation on the root
             transform.rotation = Quaternion.identity;
 
-            distance = MaxBoundsExtent(transform);
+            // The extent is half the vehicle's size: twice it keeps the camera clear of the body.
+            distance = MaxBoundsExtent(transform) * 2f;
             height = MaxBoundsExtent(transform);
 
             // Keeps the camera at least one unit high when renderers are tiny or absent.

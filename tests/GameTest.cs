@@ -30,7 +30,6 @@ public abstract class GameTest
 		CarSelectionHandler.carIndex = 0;
 		Scenes.isTesting = false;
 		InAppPurchaseManager.storeProducts = null;
-		GameConfigs2015.TesterEventIm = null;
 		OneSignal.tags.Clear();
 		GameManager.fromCheckPoint = false;
 		GameManager.checkPointCount = 0;

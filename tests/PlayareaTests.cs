@@ -67,6 +67,9 @@ public class PlayareaTests : GameTest
 		Assert.True(gm.WatchVideoPopup.activeSelf);
 		Assert.Equal("Time Up...", gm.lfReasonText.text);
 		Assert.True(GameObject.Find("PlayerCar").GetComponent<Rigidbody>().isKinematic);
+		float left = gm.LevelTime[0];
+		Host.Step();
+		Assert.Equal(left, gm.LevelTime[0]);
 		Assert.True(gm.ContinueBtn.activeSelf);
 		Assert.False(gm.WatchVideoBtn.activeSelf);
 
@@ -77,6 +80,7 @@ public class PlayareaTests : GameTest
 
 		gm.LevelTime[0] = 0.01f;
 		Host.Step();
+		Assert.True(gm.WatchVideoPopup.activeSelf);
 		gm.ButtonClickEvents("CloseBtn");
 		Host.Step();
 		Assert.True(gm.LevelFailPopup.activeSelf);
@@ -110,8 +114,8 @@ public class PlayareaTests : GameTest
 		Assert.Equal(2, PlayerPrefs.GetInt(GameEnums.LevelsUnlocked));
 
 		PlayerPrefs.SetInt(GameEnums.LevelsUnlocked, 10);
-		gm = Drive();
-		gm.LevelTime[0] = 30.01f;
+		gm = Drive(10);
+		gm.LevelTime[9] = 30.01f;
 		Host.Step();
 		Hit(GameObject.FindGameObjectWithTag("Finish"));
 		Assert.Equal("1000", Text(gm.LC_LevelRewardsText));
@@ -255,7 +259,7 @@ public class PlayareaTests : GameTest
 		gm.CameraButtonClicked();
 		Assert.Same(GameObject.FindGameObjectWithTag("DriverCam"), RCC_Camera.mee.Target);
 		Assert.True(gm.Cockpit.activeSelf);
-		Assert.Equal(4, RCC_Camera.mee.TPSDistance);
+		Assert.Equal(8, RCC_Camera.mee.TPSDistance);
 		Assert.Equal(4, RCC_Camera.mee.TPSHeight);
 		gm.CameraButtonClicked();
 		Assert.Same(GameObject.FindGameObjectWithTag("PlayerFollow"), RCC_Camera.mee.Target);

@@ -103,10 +103,10 @@ public class SceneScriptTests : GameTest
 		effects.AddComponent<TrailRenderer>().bounds = new Bounds(Vector3.zero, Vector3.one * 50);
 		effects.AddComponent<ParticleSystemRenderer>().bounds = new Bounds(Vector3.zero, Vector3.one * 50);
 		var config = car.AddComponent<RCC_CameraConfig>();
-		Assert.Equal(0.6f, config.distance, 4);
+		Assert.Equal(1.2f, config.distance, 4);
 		Assert.Equal(1, config.height);
 		config.SetCameraSettings();
-		Assert.Equal(0.6f, RCC_Camera.mee.TPSDistance, 4);
+		Assert.Equal(1.2f, RCC_Camera.mee.TPSDistance, 4);
 		Assert.Equal(1, RCC_Camera.mee.TPSHeight);
 	}
 }
