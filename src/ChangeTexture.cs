@@ -63,7 +63,7 @@ public class ChangeTexture : MonoBehaviour
 
         foreach(GameObject Hill in AllHills)
         {
-            Hill.gameObject.GetComponent<MeshRenderer>().material = Cliff_Summer;
+            Hill.GetComponent<MeshRenderer>().material = Cliff_Summer;
         }
 
         foreach(GameObject Tree in AllTrees)

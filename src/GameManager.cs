@@ -124,25 +124,25 @@ public class GameManager : MonoBehaviour
         {
             // Theme and level must exist before the tag searches below, since StartPos and the
             // spawn points come from these prefabs.
-            GameObject ThemeObj = Instantiate(Themes[ThemeNumber - 1].gameObject, Vector3.zero, Quaternion.identity);
-            GameObject LevelsToSpawn = Instantiate(Levels[LevelNum - 1] , Vector3.zero, Quaternion.identity);
+            Instantiate(Themes[ThemeNumber - 1], Vector3.zero, Quaternion.identity);
+            Instantiate(Levels[LevelNum - 1] , Vector3.zero, Quaternion.identity);
             CarSpawnPoint = GameObject.FindGameObjectWithTag("StartPos");
             StartCamera = GameObject.FindGameObjectWithTag("StartCamera");
             SecondCamera = GameObject.FindGameObjectWithTag("SecondCamera");
             if (fromCheckPoint == false)
             {
-                GameObject playercarInstance = (GameObject)Instantiate(playerCars[CarNum - 1].gameObject, CarSpawnPoint.transform.position, CarSpawnPoint.transform.rotation);
-                playercarInstance.gameObject.name = "PlayerCar";
+                GameObject playercarInstance = Instantiate(playerCars[CarNum - 1], CarSpawnPoint.transform.position, CarSpawnPoint.transform.rotation);
+                playercarInstance.name = "PlayerCar";
             }
             else
             {
-                GameObject playercarInstance = (GameObject)Instantiate(playerCars[CarNum - 1].gameObject, FindObjectOfType<CheckPointManager>().checkPoints[checkPointCount].transform.position, FindObjectOfType<CheckPointManager>().checkPoints[checkPointCount].transform.rotation);
-                playercarInstance.gameObject.name = "PlayerCar";
+                GameObject playercarInstance = Instantiate(playerCars[CarNum - 1], FindObjectOfType<CheckPointManager>().checkPoints[checkPointCount].transform.position, FindObjectOfType<CheckPointManager>().checkPoints[checkPointCount].transform.rotation);
+                playercarInstance.name = "PlayerCar";
             }
 
             GoodsSpawnPoint = GameObject.FindGameObjectWithTag("GoodsSpawnPoint");
-            GameObject GoodsObjInstance = (GameObject)Instantiate(GoodsObj[GoodsNum - 1].gameObject, GoodsSpawnPoint.transform.position, GoodsSpawnPoint.transform.rotation);
-            GoodsObjInstance.gameObject.name = "Goods";
+            GameObject GoodsObjInstance = Instantiate(GoodsObj[GoodsNum - 1], GoodsSpawnPoint.transform.position, GoodsSpawnPoint.transform.rotation);
+            GoodsObjInstance.name = "Goods";
             // Skips the intro camera sweep; the timer starts when the follow camera comes on.
             Invoke("EnableRealCamera", 3.5f);
             StartTimer = true;
@@ -285,7 +285,7 @@ public class GameManager : MonoBehaviour
 	void SpawnLevels()
 	{
 		// LevelToLoad is 1-based, so level 1 uses Levels[0].
-		GameObject LevelInstance = (GameObject)Instantiate (Levels [LevelSelectionHandler.LevelToLoad - 1], Vector3.zero, Quaternion.identity);
+		Instantiate (Levels [LevelSelectionHandler.LevelToLoad - 1], Vector3.zero, Quaternion.identity);
 
 	}
 
@@ -303,17 +303,17 @@ public class GameManager : MonoBehaviour
 		/// We are respawning car at checkpoint hitted or the check point before that
 		if (fromCheckPoint == false) {
 			
-			GameObject playercarInstance = (GameObject)Instantiate (playerCars [CarSelectionHandler.carIndex].gameObject, CarSpawnPoint.transform.position, CarSpawnPoint.transform.rotation);
-			playercarInstance.gameObject.name = "PlayerCar";
+			GameObject playercarInstance = Instantiate (playerCars [CarSelectionHandler.carIndex], CarSpawnPoint.transform.position, CarSpawnPoint.transform.rotation);
+			playercarInstance.name = "PlayerCar";
 		} else {
 
 			// Checkpoint respawn skips the intro cameras and starts the timer straight away.
-			GameObject playercarInstance = (GameObject)Instantiate (playerCars [CarSelectionHandler.carIndex].gameObject, FindObjectOfType<CheckPointManager> ().checkPoints [checkPointCount].transform.position, FindObjectOfType<CheckPointManager> ().checkPoints [checkPointCount].transform.rotation);
-			playercarInstance.gameObject.name = "PlayerCar";
+			GameObject playercarInstance = Instantiate (playerCars [CarSelectionHandler.carIndex], FindObjectOfType<CheckPointManager> ().checkPoints [checkPointCount].transform.position, FindObjectOfType<CheckPointManager> ().checkPoints [checkPointCount].transform.rotation);
+			playercarInstance.name = "PlayerCar";
 			StartCamera = GameObject.FindGameObjectWithTag ("StartCamera");
-			StartCamera.gameObject.SetActive (false);
+			StartCamera.SetActive (false);
 			SecondCamera = GameObject.FindGameObjectWithTag ("SecondCamera");
-			SecondCamera.gameObject.SetActive (false);
+			SecondCamera.SetActive (false);
 			Invoke ("EnableRealCamera", 0.1f);
 			Debug.Log ("Camera ON");
 			StartTimer = true;
@@ -330,26 +330,26 @@ public class GameManager : MonoBehaviour
 		CarsForTexChange = GameObject.FindGameObjectWithTag ("CarTexture");
 		if (CarSelectionHandler.carIndex == 0) 
 		{
-			CarsForTexChange.gameObject.GetComponent<MeshRenderer> ().material.mainTexture = Car1Texture [CarSelectionHandler.Tex1_Index];
+			CarsForTexChange.GetComponent<MeshRenderer> ().material.mainTexture = Car1Texture [CarSelectionHandler.Tex1_Index];
 
 		}
 		if (CarSelectionHandler.carIndex == 1) 
 		{
-			CarsForTexChange.gameObject.GetComponent<MeshRenderer> ().material.mainTexture = Car2Texture [CarSelectionHandler.Tex2_Index];
+			CarsForTexChange.GetComponent<MeshRenderer> ().material.mainTexture = Car2Texture [CarSelectionHandler.Tex2_Index];
 		}
 		if (CarSelectionHandler.carIndex == 2) 
 		{
-			CarsForTexChange.gameObject.GetComponent<MeshRenderer> ().material.mainTexture = Car3Texture [CarSelectionHandler.Tex3_Index];
+			CarsForTexChange.GetComponent<MeshRenderer> ().material.mainTexture = Car3Texture [CarSelectionHandler.Tex3_Index];
 
 		}
 		if (CarSelectionHandler.carIndex == 3) 
 		{
-			CarsForTexChange.gameObject.GetComponent<MeshRenderer> ().material.mainTexture = Car4Texture [CarSelectionHandler.Tex4_Index];
+			CarsForTexChange.GetComponent<MeshRenderer> ().material.mainTexture = Car4Texture [CarSelectionHandler.Tex4_Index];
 
 		}
 		if (CarSelectionHandler.carIndex == 4) 
 		{
-			CarsForTexChange.gameObject.GetComponent<MeshRenderer> ().material.mainTexture = Car5Texture [CarSelectionHandler.Tex5_Index];
+			CarsForTexChange.GetComponent<MeshRenderer> ().material.mainTexture = Car5Texture [CarSelectionHandler.Tex5_Index];
 
 		}
 
@@ -362,8 +362,8 @@ public class GameManager : MonoBehaviour
 	void SpawnGoods()
 	{
 		GoodsSpawnPoint = GameObject.FindGameObjectWithTag ("GoodsSpawnPoint");
-		GameObject GoodsObjInstance = (GameObject)Instantiate (GoodsObj [LevelSelectionHandler.LevelToLoad-1].gameObject, GoodsSpawnPoint.transform.position, GoodsSpawnPoint.transform.rotation);
-		GoodsObjInstance.gameObject.name = "Goods";
+		GameObject GoodsObjInstance = Instantiate (GoodsObj [LevelSelectionHandler.LevelToLoad-1], GoodsSpawnPoint.transform.position, GoodsSpawnPoint.transform.rotation);
+		GoodsObjInstance.name = "Goods";
 		Debug.Log ("Goods Instance Spawn POsition::" + GoodsObjInstance.transform.position);
 	}
 	#endregion
@@ -374,17 +374,17 @@ public class GameManager : MonoBehaviour
 		// Levels 1–10 map to three themes; any other level gets no theme.
 		if (LevelSelectionHandler.LevelToLoad == 1 || LevelSelectionHandler.LevelToLoad == 4 || LevelSelectionHandler.LevelToLoad == 5 || LevelSelectionHandler.LevelToLoad == 9) 
 		{
-				GameObject GenericThemeInstance = (GameObject)Instantiate (Themes [0].gameObject, Vector3.zero, Quaternion.identity);
+				Instantiate (Themes [0], Vector3.zero, Quaternion.identity);
 		}
 		if (LevelSelectionHandler.LevelToLoad == 2 || LevelSelectionHandler.LevelToLoad == 6 || LevelSelectionHandler.LevelToLoad == 10 ) 
 		{
 				
-				GameObject CustomThemeInstance = (GameObject)Instantiate (Themes [1].gameObject, Vector3.zero, Quaternion.identity);
+				Instantiate (Themes [1], Vector3.zero, Quaternion.identity);
 		}
 		if (LevelSelectionHandler.LevelToLoad == 3 || LevelSelectionHandler.LevelToLoad == 7 || LevelSelectionHandler.LevelToLoad == 8) 
 		{
 				
-				GameObject GroceryThemeInstance = (GameObject)Instantiate (Themes [2].gameObject, Vector3.zero, Quaternion.identity);
+				Instantiate (Themes [2], Vector3.zero, Quaternion.identity);
 		}
 	}
 
@@ -685,7 +685,7 @@ public class GameManager : MonoBehaviour
 
 
 
-		TimerText.GetComponent<Text> ().text = curTime.ToString();
+		TimerText.GetComponent<Text> ().text = curTime;
 		// At 0 the clock stops, so the popup opens and the car is frozen once; Continue starts it
 		// again.
 		if (LevelTime [LevelSelectionHandler.LevelToLoad - 1] <= 0) {
