@@ -52,19 +52,19 @@ public class RoamAnim1 : MonoBehaviour
 
                 if (TowardsDino && !Is_ToFixAngle)
                 {
-                    Move();
+                    MoveBack();
                 }
                 else if (Is_ToFixAngle && TowardsDino)
                 {
-                    Move1();
+                    MoveForward();
                 }
                 else if (!TowardsDino && Is_ToFixAngle)
                 {
-                    Move1();
+                    MoveForward();
                 }
                 else
                 {
-                    Move();
+                    MoveBack();
                 }
 
                 if (Is_Hunt)
@@ -107,14 +107,13 @@ public class RoamAnim1 : MonoBehaviour
         }
     }
 
-    void Move()
+    void MoveBack()
     {
-        // Translate is in local space, so this moves Animal1 backward from where it faces; Move1
-        // moves it forward.
+        // Translate is in local space, so back and forward are relative to where Animal1 faces.
         Animal1.transform.Translate(Vector3.back * Time.deltaTime * Animal1Speed);
 
     }
-    void Move1()
+    void MoveForward()
     {
         Animal1.transform.Translate(Vector3.forward * Time.deltaTime * Animal1Speed);
 
