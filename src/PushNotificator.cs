@@ -73,8 +73,8 @@ public class PushNotificator : MonoBehaviour {
 		PlayerPrefs.SetString(GameEnums.vehicleBought, trainSUnlockedStringNew);
 		
 		// check
-		string tta = PlayerPrefs.GetString(GameEnums.vehicleBought);
-		Debug.Log("trains push data " + tta);
+		string savedTrainsU = PlayerPrefs.GetString(GameEnums.vehicleBought);
+		Debug.Log("trains push data " + savedTrainsU);
 	}
 
 
@@ -86,9 +86,9 @@ public class PushNotificator : MonoBehaviour {
   }
 
 
-  public static void setPushTag(string keyyy,string valuee){
+  public static void setPushTag(string key,string value){
 
-    OneSignal.SendTag(keyyy, valuee);
+    OneSignal.SendTag(key, value);
   }
 
 
@@ -97,7 +97,7 @@ public class PushNotificator : MonoBehaviour {
     ClearLocalNotifications();
     for (int i = 1; i < 6; i++)
     {
-      ShowwklylNotification(i*3*24*60*60);// weekly - 3 days     
+      ShowWeeklyNotification(i*3*24*60*60);// weekly - 3 days     
     }  
   }
 
@@ -107,7 +107,7 @@ public class PushNotificator : MonoBehaviour {
   }
 
 
-  public static void ShowwklylNotification(int seconds)
+  public static void ShowWeeklyNotification(int seconds)
   {
     int rnd = UnityEngine.Random.Range(0, localNotifList.Length);
     Debug.Log("----wklyNotification rnd::" + rnd);
